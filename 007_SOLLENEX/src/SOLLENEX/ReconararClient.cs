@@ -1,0 +1,7 @@
+namespace SOLLENEX
+{
+    /// <summary>
+    /// The image arrives as a base64 string and the rectangle as text, not as Bitmap and Rectangle.
+    /// </summary>
+    public delegate void CallbackOnResult(string base64, string rectStr);
+}
