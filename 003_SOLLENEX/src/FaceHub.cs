@@ -10,6 +10,27 @@ namespace SOLLENEX
         /// replaces the previous one.
         /// </summary>
         static CallbackOnResult m_onResultHandler;
+
+        /// <summary>
+        /// Loads the engine's config and starts the camera; each face the engine finds goes to the
+        /// handler set by SetCallbackOnFaceAppear.
+        /// </summary>
+        public FaceHub()
+        {
+            SOLLENEX.Module1.onFaceAppear = (base64, rectStr) => m_onResultHandler?.Invoke(base64, rectStr);
+            LoadConfig();
+            StartCamera();
+        }
+        unsafe public bool EnableDetect
+        {
+            get { return SOLLENEX.Module1.cci()->enableDetect; }
+            set { SOLLENEX.Module1.cci()->enableDetect = value; }
+        }
+        unsafe public bool CheckFaceAngle
+        {
+            get { return SOLLENEX.Module1.cci()->checkFaceAngle; }
+            set { SOLLENEX.Module1.cci()->checkFaceAngle = value; }
+        }
         unsafe public void LoadConfig() {
             SOLLENEX.Module1.ccj(SOLLENEX.Module1.cci());
         }
