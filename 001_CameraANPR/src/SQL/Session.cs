@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using WelsaTro;
+using UI = RalbeLix.UI;
 
 namespace CameraANPR.SQL
 {
@@ -215,7 +216,7 @@ namespace CameraANPR.SQL
             // instead of picking a row.
             if (dtShifts.Rows.Count > 1)
             {
-                UI.MsgBox.Show("Tìm thấy 2 lượt xe đang dùng thẻ " + cardID, UI.MsgBox.MsgBoxType.Close);
+                UI.MsgBox.Show("Tìm thấy 2 lượt xe đang dùng thẻ " + cardID, UI.MsgBox.MsgBoxType.CLOSE_ONLY);
                 return null;
             }
             DataRow dataRow = dtShifts.Rows[0];
@@ -243,7 +244,7 @@ namespace CameraANPR.SQL
             }
             if (dtShifts.Rows.Count > 1)
             {
-                UI.MsgBox.Show("Tìm thấy 2 lượt xe trong bãi có cùng biển số: " + plate, UI.MsgBox.MsgBoxType.Close);
+                UI.MsgBox.Show("Tìm thấy 2 lượt xe trong bãi có cùng biển số: " + plate, UI.MsgBox.MsgBoxType.CLOSE_ONLY);
                 return null;
             }
             return new Session(dtShifts.Rows[0]);
@@ -254,7 +255,7 @@ namespace CameraANPR.SQL
             {
                 // The file name has hour precision, so exports made within the same hour go to the
                 // same path.
-                string filePath = "report\\danh_sach_bien_so_" + DateTime.Now.ToString("yyyy-MM-dd-HH")+".xlsx";
+                string filePath = "report/danh_sach_bien_so_" + DateTime.Now.ToString("yyyy-MM-dd-HH")+".xlsx";
                 TGMTexcel excel = new TGMTexcel(filePath);
                 excel.AddSheet("Danh sach");
 
