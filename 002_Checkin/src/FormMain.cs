@@ -7,6 +7,7 @@ namespace Checkin
     using System.Runtime.InteropServices;
     using System.Threading.Tasks;
     using System.Windows.Forms;
+    using FaceAccessUI;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using SOLLENEX;
@@ -77,19 +78,17 @@ namespace Checkin
 
         private void btn_option_Click(object sender, EventArgs e)
         {
-            // Cameras are stopped before the modal settings dialog opens.
+            // Cameras are stopped while the modal settings dialog is open, and started again once
+            // it has closed.
             if (Program.facehub != null)
             {
                 Program.facehub.StopAllCamera();
             }
             FormOption.GetInstance().ShowDialog();
-            FormOption.GetInstance().FormClosed += (object s, FormClosedEventArgs args) =>
+            if (Program.facehub != null)
             {
-                if (Program.facehub != null)
-                {
-                    Program.facehub.StartCamera();
-                }
-            };
+                Program.facehub.StartCamera();
+            }
         }
 
         private void btn_person_Click(object sender, EventArgs e)
@@ -126,7 +125,7 @@ namespace Checkin
             {
                 Program.facehub.EnableDetect = Program.enableDetect;
             }
-            WelsaTro.TGMTini.GetInstance().SaveValue("enableDetect", this.chk_enableDetect.Checked, null);
+            WelsaTro.TGMTini.GetInstance().SaveValue("enableDetect", this.chk_enableDetect.Checked, Program.SECTION);
             // Turning detection off forces the dependent switches off and disables them.
             // Program.waitStable, checkAngle and enableBeep are left unchanged, so turning
             // detection back on restores the previous choices.
@@ -550,6 +549,8 @@ namespace Checkin
 
         private void timerClear_Tick(object sender, EventArgs e)
         {
+            this.lblMessage.Text = "";
+            this.timerClear.Stop();
         }
 
         private void timerProgressbar_Tick(object sender, EventArgs e)

@@ -1,7 +1,9 @@
 namespace FaceAccessUI
 {
-    using AltoControls;
-    using AltoControls.Controls;
+    using Checkin;
+    using FaceComp;
+    using RalbeLix;
+    using RalbeLix.UI;
     using FaceAccessUI.Properties;
     using System;
     using System.Collections.Generic;
@@ -36,7 +38,7 @@ namespace FaceAccessUI
 
         private System.ComponentModel.BackgroundWorker workerDeleteEmbedding;
 
-        private AltoButton btn_merge;
+        private DefaultButton btn_merge;
 
         private ColorGroupBox colorGroupBox1;
 
@@ -44,11 +46,11 @@ namespace FaceAccessUI
 
         private Label label3;
 
-        private AltoTextBox txt_id1;
+        private RoundedTextBox txt_id1;
 
         private Label label5;
 
-        private AltoTextBox txt_name1;
+        private RoundedTextBox txt_name1;
 
         private ColorGroupBox colorGroupBox2;
 
@@ -56,13 +58,13 @@ namespace FaceAccessUI
 
         private Label label1;
 
-        private AltoTextBox txt_search;
+        private RoundedTextBox txt_search;
 
         private Label label4;
 
-        private AltoTextBox txt_name2;
+        private RoundedTextBox txt_name2;
 
-        private AltoButton btn_searchCCCD;
+        private DefaultButton btn_searchCCCD;
 
         public FormMergePerson()
         {
@@ -148,8 +150,8 @@ namespace FaceAccessUI
 
         private void MergePerson()
         {
-            string fromAvatarPath = Program.imageDir + this.m_fromPerson.personID + "\\";
-            string toAvatarPath = Program.imageDir + this.m_toPerson.personID + "\\";
+            string fromAvatarPath = Program.saveDir + this.m_fromPerson.personID + "/";
+            string toAvatarPath = Program.saveDir + this.m_toPerson.personID + "/";
 
             // The appear subfolder must exist before the move, because File.Move does not create
             // missing directories.
@@ -197,7 +199,7 @@ namespace FaceAccessUI
             this.m_fromPerson.Delete();
             // Rebuilds the index over the whole image directory so that embeddings under the
             // deleted ID are dropped and the moved images count for the target.
-            Program.faceaccess.CreateIndex(Program.imageDir);
+            Program.faceaccess.CreateIndex(Program.saveDir);
 
             MsgBox.Show("Gộp " + this.m_fromPerson.personID + " vào " + this.m_toPerson.personID + " thành công",
                 MsgBox.MsgBoxType.CLOSE_ONLY);
@@ -220,20 +222,20 @@ namespace FaceAccessUI
             this.workerCreateIndex = new System.ComponentModel.BackgroundWorker();
             this.workerCreateEmbedding = new System.ComponentModel.BackgroundWorker();
             this.workerDeleteEmbedding = new System.ComponentModel.BackgroundWorker();
-            this.btn_merge = new AltoControls.AltoButton();
-            this.colorGroupBox1 = new AltoControls.Controls.ColorGroupBox();
+            this.btn_merge = new RalbeLix.DefaultButton();
+            this.colorGroupBox1 = new RalbeLix.ColorGroupBox();
             this.pic_avatar1 = new System.Windows.Forms.PictureBox();
             this.label3 = new System.Windows.Forms.Label();
-            this.txt_id1 = new AltoControls.AltoTextBox();
+            this.txt_id1 = new RalbeLix.RoundedTextBox();
             this.label5 = new System.Windows.Forms.Label();
-            this.txt_name1 = new AltoControls.AltoTextBox();
-            this.colorGroupBox2 = new AltoControls.Controls.ColorGroupBox();
-            this.btn_searchCCCD = new AltoControls.AltoButton();
+            this.txt_name1 = new RalbeLix.RoundedTextBox();
+            this.colorGroupBox2 = new RalbeLix.ColorGroupBox();
+            this.btn_searchCCCD = new RalbeLix.DefaultButton();
             this.pic_avatar2 = new System.Windows.Forms.PictureBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.txt_search = new AltoControls.AltoTextBox();
+            this.txt_search = new RalbeLix.RoundedTextBox();
             this.label4 = new System.Windows.Forms.Label();
-            this.txt_name2 = new AltoControls.AltoTextBox();
+            this.txt_name2 = new RalbeLix.RoundedTextBox();
             this.colorGroupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pic_avatar1)).BeginInit();
             this.colorGroupBox2.SuspendLayout();

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Checkin;
 using RalbeLix.Controls;
 using WelsaTro;
 
@@ -313,13 +314,13 @@ namespace FaceAccessUI
                 MessageBox.Show($"Người này đã có trong hệ thống với mã: {rec.personID} {p.fullName}", "Người này đã tồn tại", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            ShowPopupPerson(null);
+            ShowPopupPerson(null, image);
         }
-        private void ShowPopupPerson(Person person)
+        private void ShowPopupPerson(Person person, Bitmap image = null)
         {
             PopupPerson dlg = new PopupPerson();
             dlg.FormClosed += PopupPerson_FormClosed;
-            dlg.ShowDialog(person, null);
+            dlg.ShowDialog(person, image);
         }
         private void PopupPerson_FormClosed(object sender, FormClosedEventArgs e)
         {

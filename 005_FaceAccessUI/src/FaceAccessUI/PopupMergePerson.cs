@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Checkin;
+using FaceComp;
 
 using RalbeLix;
 using WelsaTro;
@@ -50,7 +52,7 @@ namespace FaceAccessUI
       m_fromPerson = person;
       txt_id1.Text = m_fromPerson.personID;
       txt_name1.Text = m_fromPerson.fullName;
-      string pathAvatar = Program.saveDir + m_fromPerson.personID + "\\avatar.jpg";
+      string pathAvatar = Program.saveDir + m_fromPerson.personID + "/avatar.jpg";
       if (File.Exists(pathAvatar))
       {
         var bmpOrg = TGMTimage.LoadBitmapWithoutLock(pathAvatar);
@@ -98,7 +100,7 @@ namespace FaceAccessUI
       txt_search.Text = m_toPerson.personID;
       txt_name2.Text = m_toPerson.fullName;
 
-      string pathAvatar = Program.saveDir + m_toPerson.personID + "\\avatar.jpg";
+      string pathAvatar = Program.saveDir + m_toPerson.personID + "/avatar.jpg";
       if (File.Exists(pathAvatar))
       {
         var bmpOrg = TGMTimage.LoadBitmapWithoutLock(pathAvatar);
@@ -110,8 +112,8 @@ namespace FaceAccessUI
 
     private void MergePerson()
     {
-      string pathFrom = Program.saveDir + m_fromPerson.personID + "\\";
-      string pathTo = Program.saveDir + m_toPerson.personID + "\\";
+      string pathFrom = Program.saveDir + m_fromPerson.personID + "/";
+      string pathTo = Program.saveDir + m_toPerson.personID + "/";
       if (!Directory.Exists(pathTo + "appear"))
       {
         Directory.CreateDirectory(pathTo + "appear");
@@ -142,7 +144,7 @@ namespace FaceAccessUI
       // Visit counts add up, e.g. 3 visits merged into 5 gives 8.
       m_toPerson.count += m_fromPerson.count;
       m_toPerson.Save();
-      List<Appear> ls_appear = AppearMgr.GetListAppear(m_fromPerson.personID);
+      List<Appear> ls_appear = AppearMgr.GetInstance().GetListAppear(m_fromPerson.personID);
       if (ls_appear != null)
       {
         foreach (Appear appear in ls_appear)

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using WelsaTro;
 using System.ComponentModel;
+using FaceAccessUI;
 
 namespace FaceComp
 {
@@ -34,11 +36,11 @@ namespace FaceComp
         public AppearObj(Appear a)
         {
             personID = a.personID;
-            PersonObj p = PersonMgr.GetPerson(personID);
+            Person p = PersonMgr.GetPerson(personID);
             // When the person is unknown, fullName stays null and is stored as an empty string.
             if (p == null)
             {
-                p = new PersonObj();
+                p = new Person();
                 p.personID = a.personID;
             }
             else
@@ -105,7 +107,7 @@ namespace FaceComp
             string sql = string.Format("INSERT INTO Appear(personID, timeAppear, percent, imagePath, elapsed) VALUES('{0}','{1}','{2}','{3}', '{4}')", EscapeSql(personID), dateTime.ToString("yyyy-MM-dd HH:mm:ss"), percent, EscapeSql(imagePath), elapsed);
             if (TGMTsqlite.GetInstance().ExecuteNonQuery(sql) > 0)
             {
-                PersonObj person = PersonMgr.GetPerson(personID);
+                Person person = PersonMgr.GetPerson(personID);
             }
         }
 
@@ -130,6 +132,25 @@ namespace FaceComp
                 return new AppearObj(row);
             }
             return null;
+        }
+
+        /// <summary>
+        /// The person's visits, or null when the query fails.
+        /// </summary>
+        public List<Appear> GetListAppear(string personID)
+        {
+            DataSet data = TGMTsqlite.GetInstance().LoadData("select * from Appear where personID=? and isDeleted='0'", personID);
+            if (data == null)
+            {
+                return null;
+            }
+            return data.Tables[0].Rows.Cast<DataRow>().Select(row => new Appear
+            {
+                id = int.Parse(row["id"].ToString()),
+                personID = row["personID"].ToString(),
+                imagePath = row["imagePath"].ToString(),
+                percent = int.Parse(row["percent"].ToString())
+            }).ToList();
         }
     }
 }

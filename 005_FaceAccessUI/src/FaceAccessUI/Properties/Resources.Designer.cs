@@ -1,4 +1,5 @@
 namespace FaceAccessUI.Properties {
+    using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Diagnostics;
     using System.Diagnostics.CodeAnalysis;

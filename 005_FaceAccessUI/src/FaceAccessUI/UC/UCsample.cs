@@ -5,6 +5,7 @@ using System.IO;
 using System.Diagnostics;
 using System.Drawing;
 using RalbeLix;
+using Checkin;
 
 namespace FaceAccessUI.UC
 {
