@@ -1,8 +1,7 @@
 // Stand-in for OpenCV's image reading, which can't be had here: it loads a file into a Bitmap
-// through System.Drawing, keeping the file's EXIF tags.
+// through System.Drawing, keeping the file's EXIF tags (Mono reads them only from a file path).
 using System;
 using System.Drawing;
-using System.IO;
 
 namespace OpenCV
 {
@@ -15,7 +14,7 @@ namespace OpenCV
         {
             try
             {
-                return (Bitmap)Image.FromStream(new MemoryStream(File.ReadAllBytes(path)));
+                return new Bitmap(path);
             }
             catch (Exception)
             {
