@@ -1,0 +1,125 @@
+using System;
+using System.Data;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Checkin;
+using FaceAccessUI;
+using RalbeLix;
+using WelsaTro;
+using Xunit;
+
+namespace Tests
+{
+    public class VisitTests
+    {
+        public VisitTests()
+        {
+            TestEnv.Start();
+        }
+
+        private static T Control<T>(object form, string name)
+        {
+            return TestEnv.Get<T>(form, name);
+        }
+
+        [Fact]
+        public void FormMain_Load_PutsTheConfigOnItsSwitchesAndTheVersionInItsTitle()
+        {
+            File.WriteAllText("config.ini", "[Checkin]\nserver=http://localhost:8080\nsecretkey=\ndelete_after_n_day=9\nenableDetect=True\nenableBeep=False\nwaitStable=True\ncheckAngle=False\n");
+            FormMain form = FormMain.GetInstance();
+            TestEnv.Call(form, "FormMain_Load", form, EventArgs.Empty);
+
+            Assert.False(Control<SwitchButton>(form, "chk_beep").Checked);
+            Assert.False(Control<SwitchButton>(form, "chk_checkAngle").Checked);
+            Assert.True(Control<SwitchButton>(form, "chk_waitStable").Checked);
+            Assert.Equal(9, Program.numDayToDelete);
+            Assert.Equal("http://localhost:8080", Program.host);
+            Assert.EndsWith(" - 1.0.0.0", form.Text);
+            Assert.Null(Program.facehub);
+        }
+
+        [Fact]
+        public void DetectSwitch_IsSavedWhereItIsRead_AndGreysTheOthers()
+        {
+            FormMain form = FormMain.GetInstance();
+            var detect = Control<SwitchButton>(form, "chk_enableDetect");
+            detect.Checked = true;
+            TestEnv.Call(detect, "OnClick", EventArgs.Empty);
+
+            Assert.False(Control<SwitchButton>(form, "chk_beep").Enabled);
+            var ini = new TGMTini();
+            ini.LoadConfig("config.ini");
+            Assert.False(ini.ReadBool("enableDetect", true, Program.SECTION));
+            TestEnv.Call(detect, "OnClick", EventArgs.Empty);
+            Assert.True(Control<SwitchButton>(form, "chk_beep").Enabled);
+        }
+
+        [Fact]
+        public void StatusMessage_IsClearedByItsTimer()
+        {
+            FormMain form = FormMain.GetInstance();
+            form.PrintMessage("xin chào");
+            Assert.True(Control<Timer>(form, "timerClear").Enabled);
+            TestEnv.Call(form, "timerClear_Tick", form, EventArgs.Empty);
+            Assert.Equal("", Control<ToolStripStatusLabel>(form, "lblMessage").Text);
+            Assert.False(Control<Timer>(form, "timerClear").Enabled);
+        }
+
+        [Fact]
+        public void FormOption_SavesToConfigAndProgram()
+        {
+            FormOption option = FormOption.GetInstance();
+            Control<RoundedTextBox>(option, "txt_server").Text = "http://localhost:9000";
+            Control<RoundedTextBox>(option, "txt_secretkey").Text = "key";
+            Control<NumericUpDown>(option, "num_deleteAfterNDay").Value = 3;
+            TestEnv.Call(option, "btn_save_Click", option, EventArgs.Empty);
+
+            var ini = new TGMTini();
+            ini.LoadConfig("config.ini");
+            Assert.Equal("http://localhost:9000", ini.ReadString("server", "", Program.SECTION));
+            Assert.Equal("key", ini.ReadString("secretkey", "", Program.SECTION));
+            Assert.Equal(3, ini.ReadInt("delete_after_n_day", 0, Program.SECTION));
+            Assert.Equal("key", Program.secretkey);
+            Program.secretkey = "";
+        }
+
+        [Fact]
+        public void FaceAppear_NewFaceMakesAPerson_TheSameFaceCountsASecondVisit()
+        {
+            TestEnv.Sql("DELETE FROM Person; DELETE FROM Appear");
+            string face = TGMTimage.ImageToBase64(TestEnv.Face(31));
+            FormAppear visits = FormAppear.GetInstance();
+
+            visits.OnFaceAppear(face, "");
+            visits.OnFaceAppear(face, "");
+
+            DataTable persons = TGMTsqlite.GetInstance().LoadData("select * from Person").Tables[0];
+            Person person = new Person(Assert.Single(persons.Rows.Cast<DataRow>()));
+            Assert.Equal(2, person.count);
+            Assert.True(File.Exists(Program.saveDir + person.avatar));
+            var grid = Control<DataGridView>(visits, "dataGridView1");
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(person.personID, grid.Rows[0].Cells["personID"].Value);
+            Assert.Equal(2, Directory.GetFiles(Program.saveDir + person.personID + "/appear").Length);
+        }
+
+        [Fact]
+        public void RemoveOldImage_DeletesImagesOlderThanTheDaysSet()
+        {
+            Directory.CreateDirectory("old");
+            TestEnv.Face(1).Save("old/old.jpg", ImageFormat.Jpeg);
+            TestEnv.Face(1).Save("old/new.jpg", ImageFormat.Jpeg);
+            File.SetCreationTime("old/old.jpg", DateTime.Now.AddDays(-9));
+            File.SetLastWriteTime("old/old.jpg", DateTime.Now.AddDays(-9));
+            Program.numDayToDelete = 7;
+
+            Util.RemoveOldImage();
+
+            Program.numDayToDelete = 0;
+            Assert.False(File.Exists("old/old.jpg"));
+            Assert.True(File.Exists("old/new.jpg"));
+        }
+    }
+}
