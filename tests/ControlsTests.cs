@@ -35,11 +35,9 @@ namespace Tests
         }
 
         [Fact]
-        public void SwitchButton_FlipsBeforeClickHandlers_AndTakesNoClickWhenDisabled()
+        public void SwitchButton_FlipsBeforeClickHandlersRun()
         {
-            var form = new Form();
             var button = new SwitchButton { Checked = true };
-            form.Controls.Add(button);
             bool seen = true;
             button.Click += (s, e) => seen = button.Checked;
             TestEnv.Call(button, "OnClick", EventArgs.Empty);

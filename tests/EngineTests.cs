@@ -15,7 +15,7 @@ namespace Tests
             TestEnv.Start();
         }
 
-        private static void Drop(string name)
+        internal static void Drop(string name)
         {
             TestEnv.Face(1).Save("frame.tmp", ImageFormat.Jpeg);
             File.Move("frame.tmp", Path.Combine("camera", name));

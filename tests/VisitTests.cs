@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Data;
 using System.Drawing.Imaging;
 using System.IO;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using Checkin;
 using FaceAccessUI;
 using RalbeLix;
+using SOLLENEX;
 using WelsaTro;
 using Xunit;
 
@@ -65,6 +67,29 @@ namespace Tests
             TestEnv.Call(form, "timerClear_Tick", form, EventArgs.Empty);
             Assert.Equal("", Control<ToolStripStatusLabel>(form, "lblMessage").Text);
             Assert.False(Control<Timer>(form, "timerClear").Enabled);
+        }
+
+        [Fact]
+        public void SettingsButton_RestartsTheCameraOnceTheDialogCloses()
+        {
+            var faces = new BlockingCollection<string>();
+            FaceHub.SetCallbackOnFaceAppear((base64, rect) => faces.Add(base64));
+            Program.facehub = new FaceHub();
+            try
+            {
+                using (DialogAnswerer.Answer(DialogResult.Cancel))
+                {
+                    TestEnv.Call(FormMain.GetInstance(), "btn_option_Click", null, EventArgs.Empty);
+                }
+                EngineTests.Drop("d.jpg");
+                Assert.True(faces.TryTake(out string face, 5000));
+            }
+            finally
+            {
+                Program.facehub.StopAllCamera();
+                Program.facehub = null;
+                FaceHub.SetCallbackOnFaceAppear(null);
+            }
         }
 
         [Fact]
