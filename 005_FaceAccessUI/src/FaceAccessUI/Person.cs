@@ -100,8 +100,9 @@ namespace FaceAccessUI
         {
             string folder = Program.saveDir + personID + "/";
             Directory.CreateDirectory(folder);
-            face.Save(folder + "avatar.jpg", ImageFormat.Jpeg);
-            face.Save(folder + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".jpg", ImageFormat.Jpeg);
+            string sample = folder + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".jpg";
+            face.Save(sample, ImageFormat.Jpeg);
+            File.Copy(sample, folder + "avatar.jpg", true);
             avatar = personID + "/avatar.jpg";
             Program.faceaccess.CreateIndex(folder);
         }

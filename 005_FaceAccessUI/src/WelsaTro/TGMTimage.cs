@@ -32,21 +32,26 @@ namespace WelsaTro
 
         public static Image ResizeImageByWidth(Image image, int width)
         {
-            return ResizeBitmap(new Bitmap(image), width, Math.Max(1, image.Height * width / image.Width));
+            return Resize(image, width, Math.Max(1, image.Height * width / image.Width));
         }
 
         public static Image ResizeImageByHeight(Image image, int height)
         {
-            return ResizeBitmap(new Bitmap(image), Math.Max(1, image.Width * height / image.Height), height);
+            return Resize(image, Math.Max(1, image.Width * height / image.Height), height);
         }
 
         public static Bitmap ResizeBitmap(Bitmap bitmap, int width, int height)
+        {
+            return Resize(bitmap, width, height);
+        }
+
+        private static Bitmap Resize(Image image, int width, int height)
         {
             var result = new Bitmap(width, height);
             using (Graphics g = Graphics.FromImage(result))
             {
                 g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-                g.DrawImage(bitmap, 0, 0, width, height);
+                g.DrawImage(image, 0, 0, width, height);
             }
             return result;
         }

@@ -28,15 +28,12 @@ namespace RalbeLix
             int top = title.Height / 2;
             GraphicsPath path = new RoundedRectangleF(Width - 1 - BorderThickness, Height - 1 - top - BorderThickness, Radius,
                 BorderThickness / 2f, top).Path;
+            var titleArea = new Rectangle(Radius + 4, 0, title.Width, title.Height);
             using (var brush = new SolidBrush(BackColor))
             using (var pen = new Pen(BorderColor, BorderThickness))
             {
                 e.Graphics.FillPath(brush, path);
                 e.Graphics.DrawPath(pen, path);
-            }
-            var titleArea = new Rectangle(Radius + 4, 0, title.Width, title.Height);
-            using (var brush = new SolidBrush(BackColor))
-            {
                 e.Graphics.FillRectangle(brush, titleArea);
             }
             TextRenderer.DrawText(e.Graphics, Text, Font, titleArea, InsideColor);
