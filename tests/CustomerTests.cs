@@ -72,8 +72,7 @@ namespace Tests
 
         private static void Choose(FormPerson form, string personID)
         {
-            typeof(FormPerson).GetField("_person", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .SetValue(form, TestEnv.Get<List<Person>>(form, "_persons").Single(p => p.personID == personID));
+            TestEnv.Set(form, "_person", TestEnv.Get<List<Person>>(form, "_persons").Single(p => p.personID == personID));
         }
 
         private static int Count(string sql)
@@ -193,7 +192,7 @@ namespace Tests
         public void GallerySample_DeleteRemovesItsImageAndEmbedding()
         {
             var popup = new PopupPerson();
-            typeof(PopupPerson).GetField("m_person", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(popup, an);
+            TestEnv.Set(popup, "m_person", an);
             popup.LoadGallery();
             UCsample sample = Assert.IsType<UCsample>(Assert.Single(popup.panelGallery.Controls.Cast<Control>()));
             string bin = Path.ChangeExtension(sample.framePath, ".bin");
@@ -228,7 +227,7 @@ namespace Tests
         {
             new AppearObj(new Appear { personID = "P1", percent = 90, imagePath = Program.saveDir + "P1/appear/v1.jpg" }).Save();
             var popup = new PopupMergePerson();
-            typeof(PopupMergePerson).GetField("m_fromPerson", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(popup, PersonMgr.GetPerson("P1"));
+            TestEnv.Set(popup, "m_fromPerson", PersonMgr.GetPerson("P1"));
             TestEnv.Get<RoundedTextBox>(popup, "txt_search").Text = "0902";
             TestEnv.Call(popup, "btn_searchCCCD_Click", popup, EventArgs.Empty);
             Assert.True(TestEnv.Get<DefaultButton>(popup, "btn_merge").Enabled);

@@ -48,6 +48,11 @@ namespace Tests
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
+        public static void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+        }
+
         /// <summary>
         /// A smooth random picture standing for one person's face: the same seed, the same face.
         /// </summary>
