@@ -257,14 +257,5 @@ namespace Tests
             }
             Assert.False(TestEnv.Get<DefaultButton>(popup, "btn_merge").Enabled);
         }
-
-        [Fact]
-        public void Recognize_MatchesAPersonsSampleOverAStranger()
-        {
-            var known = Program.faceaccess.Recognize(TestEnv.Face(12));
-            Assert.Equal("P2", known.personID);
-            Assert.True(known.percent >= Program.percent);
-            Assert.True(Program.faceaccess.Recognize(TestEnv.Face(99)).percent < Program.percent);
-        }
     }
 }

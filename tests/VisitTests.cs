@@ -38,8 +38,22 @@ namespace Tests
             Assert.True(Control<SwitchButton>(form, "chk_waitStable").Checked);
             Assert.Equal(9, Program.numDayToDelete);
             Assert.Equal("http://localhost:8080", Program.host);
+            Assert.Equal("http://localhost:8080", Control<Label>(form, "lbl_link").Text);
             Assert.EndsWith(" - 1.0.0.0", form.Text);
             Assert.Null(Program.facehub);
+        }
+
+        [Fact]
+        public void F5_OnAControlOfTheMainWindow_ReloadsTheVisitList()
+        {
+            TestEnv.Sql("DELETE FROM Appear");
+            FormAppear.GetInstance().LoadNewestAppear();
+            TGMTsqlite.GetInstance().ExecuteNonQuery("INSERT INTO Appear(personID, timeAppear) VALUES(?, ?)", "P9", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            var detect = Control<SwitchButton>(FormMain.GetInstance(), "chk_enableDetect");
+            // WM_KEYUP reaching the switch, as the key a user presses while it has the focus.
+            TestEnv.Call(detect, "WndProc", Message.Create(detect.Handle, 0x0101, (IntPtr)Keys.F5, IntPtr.Zero));
+
+            Assert.Single(Control<DataGridView>(FormAppear.GetInstance(), "dataGridView1").Rows.Cast<DataGridViewRow>());
         }
 
         [Fact]
@@ -70,17 +84,22 @@ namespace Tests
         }
 
         [Fact]
-        public void SettingsButton_RestartsTheCameraOnceTheDialogCloses()
+        public void SettingsButton_RestartsTheCameraOnceTheDialogCloses_AndLinksTheSavedServer()
         {
             var faces = new BlockingCollection<string>();
             FaceHub.SetCallbackOnFaceAppear((base64, rect) => faces.Add(base64));
             Program.facehub = new FaceHub();
             try
             {
-                using (DialogAnswerer.Answer(DialogResult.Cancel))
+                using (new DialogAnswerer(option =>
+                {
+                    Control<RoundedTextBox>(option, "txt_server").Text = "http://localhost:7070";
+                    TestEnv.Call(option, "btn_save_Click", option, EventArgs.Empty);
+                }))
                 {
                     TestEnv.Call(FormMain.GetInstance(), "btn_option_Click", null, EventArgs.Empty);
                 }
+                Assert.Equal("http://localhost:7070", Control<Label>(FormMain.GetInstance(), "lbl_link").Text);
                 EngineTests.Drop("d.jpg");
                 Assert.True(faces.TryTake(out string face, 5000));
             }

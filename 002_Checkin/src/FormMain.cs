@@ -85,6 +85,7 @@ namespace Checkin
                 Program.facehub.StopAllCamera();
             }
             FormOption.GetInstance().ShowDialog();
+            this.lbl_link.Text = Program.host;
             if (Program.facehub != null)
             {
                 Program.facehub.StartCamera();
@@ -194,13 +195,13 @@ namespace Checkin
 
         private void FormMain_Load(object sender, EventArgs e)
         {
-            this.lbl_link.Text = Program.host;
             WelsaTro.TGMTregistry.GetInstance().Init("FaceHub");
             // The config must be loaded before the reads below. Each read falls back to the
             // current Program value, and secretkey falls back to an empty string.
             WelsaTro.TGMTini.GetInstance().LoadConfig("config.ini");
             Program.numDayToDelete = WelsaTro.TGMTini.GetInstance().ReadInt("delete_after_n_day", Program.numDayToDelete, Program.SECTION);
             Program.host = WelsaTro.TGMTini.GetInstance().ReadString("server", Program.host, Program.SECTION);
+            this.lbl_link.Text = Program.host;
             Program.secretkey = WelsaTro.TGMTini.GetInstance().ReadString("secretkey", "", Program.SECTION);
             Program.enableDetect = WelsaTro.TGMTini.GetInstance().ReadBool("enableDetect", Program.enableDetect, Program.SECTION);
             Program.enableBeep = WelsaTro.TGMTini.GetInstance().ReadBool("enableBeep", Program.enableBeep, Program.SECTION);
@@ -444,6 +445,7 @@ namespace Checkin
             this.Text = "[FaceHub] Phần mềm nhận diện khuôn mặt";
             base.FormClosing += new FormClosingEventHandler(this.FormMain_FormClosing);
             base.Load += new EventHandler(this.FormMain_Load);
+            base.KeyPreview = true;
             base.KeyUp += new KeyEventHandler(this.FormMain_KeyUp);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
