@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using CameraANPR.SQL;
 using OfficeOpenXml;
@@ -19,7 +21,7 @@ namespace Tests
 
         private static void Capture(string plate, DateTime time, float score)
         {
-            Assert.True(new Session { Text = plate, Alphanumeric = plate.Replace("-", "").Replace(".", ""), CheckinTime = time, Score = score, CameraID = "cam1", ImagePlatePath = "plate.jpg" }.Insert());
+            Assert.True(new Session { Text = plate, Alphanumeric = plate.Replace("-", "").Replace(".", ""), CheckinTime = time, Score = score, CameraID = "cam1", ImagePlatePath = "plate.jpg", ImageFramePath = "frame.jpg", ImageTruckPath = "truck.jpg" }.Insert());
         }
 
         [Fact]
@@ -39,6 +41,19 @@ namespace Tests
             Assert.True(SessionMgr.LoadSessions(default(DateTime), default(DateTime), "", 0.5f));
             Assert.Equal(2, SessionMgr.Sessions.Count);
             Assert.False(SessionMgr.LoadSessions(today.AddDays(1), today.AddDays(2)));
+
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("vi-VN");
+            try
+            {
+                Capture("29B-111.11", today, 0.45f);
+                Assert.True(SessionMgr.LoadSessions(default(DateTime), default(DateTime), "", 0.42f));
+                Assert.Equal(3, SessionMgr.Sessions.Count);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -74,6 +89,10 @@ namespace Tests
                 Assert.Equal("Biển số", sheet.Cells[1, 2].Text);
                 Assert.Equal("51A-123.45", sheet.Cells[2, 2].Text);
                 Assert.Equal("30G-999.99", sheet.Cells[3, 2].Text);
+                Assert.Equal("cam1", sheet.Cells[2, 6].Text);
+                Assert.Equal("plate.jpg", sheet.Cells[2, 7].Text);
+                Assert.Equal("frame.jpg", sheet.Cells[2, 8].Text);
+                Assert.Equal("truck.jpg", sheet.Cells[2, 9].Text);
                 Assert.Equal("", sheet.Cells[4, 2].Text);
             }
         }

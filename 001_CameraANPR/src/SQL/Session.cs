@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -70,16 +71,15 @@ namespace CameraANPR.SQL
         {
             // Values are spliced into the SQL text, so every string passes through EscapeSql,
             // which doubles single quotes so a plate like O'1 stays inside its literal. Score is
-            // formatted with the current culture, so a comma decimal separator changes the stored
-            // text.
-            string sql = string.Format("INSERT INTO Session(Text, Alphanumeric, CheckinTime, ImagePlatePath, ImageFramePath, ImageTruckPath, Score, CameraID) VALUES('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}')",
-                    EscapeSql(Text), EscapeSql(Alphanumeric), CheckinTime.ToString("yyyy-MM-dd HH:mm:ss"), EscapeSql(ImagePlatePath), EscapeSql(ImageFramePath), EscapeSql(ImageTruckPath), Score, EscapeSql(CameraID));
+            // formatted with the invariant culture, so it is stored with a decimal point.
+            string sql = string.Format("INSERT INTO Session(Text, Alphanumeric, CheckinTime, ImagePlatePath, ImageFramePath, ImageTruckPath, Score, CameraID, ProductName) VALUES('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}')",
+                    EscapeSql(Text), EscapeSql(Alphanumeric), CheckinTime.ToString("yyyy-MM-dd HH:mm:ss"), EscapeSql(ImagePlatePath), EscapeSql(ImageFramePath), EscapeSql(ImageTruckPath), Score.ToString(CultureInfo.InvariantCulture), EscapeSql(CameraID), EscapeSql(ProductName));
             return TGMTsqlite.GetInstance().ExecuteNonQuery(sql) > 0;
         }
         public bool Update()
         {
             string sql = string.Format("UPDATE Session set Text='{0}',Alphanumeric='{1}',CheckinTime='{2}', ImagePlatePath='{3}', ImageFramePath='{4}', ImageTruckPath='{5}', Score='{6}', CameraID='{7}', ProductName='{8}' where id='{9}'",
-                    EscapeSql(Text), EscapeSql(Alphanumeric), CheckinTime.ToString("yyyy-MM-dd HH:mm:ss"), EscapeSql(ImagePlatePath), EscapeSql(ImageFramePath), EscapeSql(ImageTruckPath), Score, EscapeSql(CameraID), EscapeSql(ProductName), EscapeSql(id));
+                    EscapeSql(Text), EscapeSql(Alphanumeric), CheckinTime.ToString("yyyy-MM-dd HH:mm:ss"), EscapeSql(ImagePlatePath), EscapeSql(ImageFramePath), EscapeSql(ImageTruckPath), Score.ToString(CultureInfo.InvariantCulture), EscapeSql(CameraID), EscapeSql(ProductName), EscapeSql(id));
             return TGMTsqlite.GetInstance().ExecuteNonQuery(sql) > 0;
         }
         public DataGridViewRow ToDataGridViewRow(bool showImage)
@@ -100,9 +100,11 @@ namespace CameraANPR.SQL
                     Image image = Image.FromFile(ImagePlatePath);
                     if (image != null && image.Width > 0 && image.Height > 0)
                     {
-                        // Thumbnails are scaled to 200 px wide to keep grid rows small.
-                        image = TGMTimage.ResizeImageByWidth(image, 200);
-                        dtRow.Cells.Add(new DataGridViewImageCell { Value = image });
+                        // Thumbnails are scaled to 200 px wide to keep grid rows small; the file's
+                        // own image is released so the file is not held open.
+                        Image thumbnail = TGMTimage.ResizeImageByWidth(image, 200);
+                        image.Dispose();
+                        dtRow.Cells.Add(new DataGridViewImageCell { Value = thumbnail });
                     }
                 }
             }
@@ -121,8 +123,8 @@ namespace CameraANPR.SQL
         {
             return new string[]
             {
-                 index.ToString(), Text, Alphanumeric, CheckinTime.ToString("HH:mm:ss dd/MM/yyyy"), Score.ToString(), ProductName.ToString(),
-                 fullPath ?ImagePlatePath : Path.GetFileName(ImagePlatePath)
+                 index.ToString(), Text, Alphanumeric, CheckinTime.ToString("HH:mm:ss dd/MM/yyyy"), Score.ToString(), CameraID,
+                 fullPath ?ImagePlatePath : Path.GetFileName(ImagePlatePath), ImageFramePath, ImageTruckPath
             };
         }
     }
@@ -153,7 +155,7 @@ namespace CameraANPR.SQL
             }
             if (score > 0)
             {
-                sql += " and Score>=" + score.ToString();
+                sql += " and Score>=" + score.ToString(CultureInfo.InvariantCulture);
             }
             if (plate != "")
             {
