@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing.Imaging;
 using System.IO;
@@ -81,6 +82,20 @@ namespace Tests
             TestEnv.Call(form, "timerClear_Tick", form, EventArgs.Empty);
             Assert.Equal("", Control<ToolStripStatusLabel>(form, "lblMessage").Text);
             Assert.False(Control<Timer>(form, "timerClear").Enabled);
+        }
+
+        [Fact]
+        public void EngineAndVisitErrors_AreShownInTheStatusBar()
+        {
+            FormMain form = FormMain.GetInstance();
+            var message = Control<ToolStripStatusLabel>(form, "lblMessage");
+            TestEnv.Call(form, "workerLoading_RunWorkerCompleted", form, new RunWorkerCompletedEventArgs(null, new IOException("camera/ is a file"), false));
+            Assert.EndsWith("camera/ is a file", message.Text);
+
+            message.Text = "";
+            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            TestEnv.Call(form, "OnFaceAppear", "not an image", "");
+            Assert.NotEqual("", message.Text);
         }
 
         [Fact]

@@ -68,10 +68,13 @@ namespace Checkin
             // FileName stays empty when the dialog is cancelled.
             if (dlg.FileName == "")
             {
+                dlg.Dispose();
                 return;
             }
             Image image = (Image)WelsaTro.TGMTimage.LoadBitmapWithoutLock(dlg.FileName);
+            dlg.Dispose();
             string base64Image = WelsaTro.TGMTimage.ImageToBase64(image);
+            image.Dispose();
             // A visit added from a file has no face rectangle, so an empty rect string is passed.
             OnFaceAppear(base64Image, "");
         }
@@ -478,9 +481,9 @@ namespace Checkin
                     }
                     catch (Exception ex)
                     {
-                        // Errors are only written to the console, so they never propagate back to
-                        // the caller of the callback.
-                        Console.WriteLine(ex.Message);
+                        // Errors are shown in the status bar, so they never propagate back to the
+                        // caller of the callback.
+                        this.PrintError(ex.Message);
                     }
                 }));
             }
@@ -582,7 +585,13 @@ namespace Checkin
             // RunWorkerCompleted is raised on the UI thread, so the child form can be opened here
             // directly.
             this.StopProgressbar();
-            object result = e.Result;
+            // Result would rethrow the worker's error: a FaceHub that failed to load is reported
+            // instead, and visits can still be added from image files.
+            object result = e.Error ?? e.Result;
+            if (e.Error != null)
+            {
+                this.PrintError(e.Error.Message);
+            }
             this.OpenChildForm(FormAppear.GetInstance(), null);
             // The callback is registered only after the visit form is shown, so the first face
             // already has a place to appear.
