@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RalbeLix;
@@ -32,6 +33,13 @@ namespace Tests
 
             box.SelectedIndices = new List<int> { 2, 7, -1, 2 };
             Assert.Equal(new List<string> { "c" }, box.GetSelected());
+
+            box.Enabled = false;
+            using (var shown = new Bitmap(box.Width, box.Height))
+            {
+                box.DrawToBitmap(shown, new Rectangle(0, 0, box.Width, box.Height));
+                Assert.Equal(Color.LightGray.ToArgb(), shown.GetPixel(box.Width / 2, 2).ToArgb());
+            }
         }
 
         [Fact]

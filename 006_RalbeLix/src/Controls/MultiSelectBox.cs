@@ -113,9 +113,13 @@ namespace RalbeLix.Controls
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
             Bitmap b = new Bitmap(Width, Height);
             Graphics g = Graphics.FromImage(b);
+            g.Dispose();
+            b.Dispose();
 
-            Pen p = new Pen(m_borderColor);
-            e.Graphics.DrawPath(p, shape);
+            using (Pen p = new Pen(m_borderColor))
+            {
+                e.Graphics.DrawPath(p, shape);
+            }
             using (SolidBrush brush = new SolidBrush(BackColor))
             {
                 e.Graphics.FillPath(brush, innerRect);
@@ -187,7 +191,7 @@ namespace RalbeLix.Controls
             }
             set
             {
-                base.BackColor = Color.Transparent;
+                base.BackColor = value;
             }
         }
 
