@@ -170,6 +170,8 @@ namespace Tests
         public void Edit_SavesTheFields()
         {
             FormPerson form = OpenList();
+            // The grid's extra new row sits one past the list and opens nothing.
+            TestEnv.Call(form, "dataGridView1_CellDoubleClick", form, new DataGridViewCellEventArgs(0, 3));
             Choose(form, "P2");
             using (new DialogAnswerer(dialog =>
             {
@@ -247,15 +249,65 @@ namespace Tests
         }
 
         [Fact]
-        public void MergeSearch_SaysSoWhenEmpty()
+        public void MergeSearch_SaysSoWhenEmpty_RefusesTheSamePerson_AndShowsOnlyTheTargetsOwnPicture()
         {
             var popup = new PopupMergePerson();
+            TestEnv.Set(popup, "m_fromPerson", PersonMgr.GetPerson("P1"));
+            var search = TestEnv.Get<RoundedTextBox>(popup, "txt_search");
+            var merge = TestEnv.Get<DefaultButton>(popup, "btn_merge");
+            var picture = TestEnv.Get<PictureBox>(popup, "pic_avatar2");
             using (var answerer = DialogAnswerer.Answer(DialogResult.OK))
             {
                 TestEnv.Call(popup, "btn_searchCCCD_Click", popup, EventArgs.Empty);
                 Assert.Contains("Vui lòng nhập", DialogAnswerer.TextOf(Assert.Single(answerer.Seen)));
+                Assert.False(merge.Enabled);
+
+                search.Text = "0901";
+                TestEnv.Call(popup, "btn_searchCCCD_Click", popup, EventArgs.Empty);
+                Assert.Equal(2, answerer.Seen.Count);
+                Assert.False(merge.Enabled);
             }
-            Assert.False(TestEnv.Get<DefaultButton>(popup, "btn_merge").Enabled);
+
+            search.Text = "0902";
+            TestEnv.Call(popup, "btn_searchCCCD_Click", popup, EventArgs.Empty);
+            Assert.NotNull(picture.Image);
+            File.Delete(Program.saveDir + "P3/avatar.jpg");
+            search.Text = "0909";
+            TestEnv.Call(popup, "btn_searchCCCD_Click", popup, EventArgs.Empty);
+            Assert.True(merge.Enabled);
+            Assert.Null(picture.Image);
+        }
+
+        [Fact]
+        public void FormMerge_ShowsTheSource_RefusesTheSamePerson_AndMergesOverASameNamedFileAndAMissingFolder()
+        {
+            var form = new FormMergePerson();
+            using (DialogAnswerer.Answer(DialogResult.Cancel))
+            {
+                form.ShowDialog(PersonMgr.GetPerson("P1"));
+            }
+            Assert.NotNull(TestEnv.Get<PictureBox>(form, "pic_avatar1").Image);
+            var search = TestEnv.Get<RoundedTextBox>(form, "txt_search");
+            var merge = TestEnv.Get<DefaultButton>(form, "btn_merge");
+            using (DialogAnswerer.Answer(DialogResult.OK))
+            {
+                search.Text = "0901";
+                TestEnv.Call(form, "btn_searchCCCD_Click", form, EventArgs.Empty);
+                Assert.False(merge.Enabled);
+                search.Text = "0902";
+                TestEnv.Call(form, "btn_searchCCCD_Click", form, EventArgs.Empty);
+                Assert.True(merge.Enabled);
+                // Both have an avatar.jpg.
+                TestEnv.Call(form, "MergePerson");
+
+                Directory.Delete(Program.saveDir + "P3", true);
+                TestEnv.Set(form, "m_fromPerson", PersonMgr.GetPerson("P3"));
+                TestEnv.Call(form, "MergePerson");
+            }
+            Assert.Null(PersonMgr.GetPerson("P1"));
+            Assert.Null(PersonMgr.GetPerson("P3"));
+            Assert.Equal(3, PersonMgr.GetPerson("P2").count);
+            Assert.Equal(2, Directory.GetFiles(Program.saveDir + "P2", "*.bin").Length);
         }
     }
 }

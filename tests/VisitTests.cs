@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Checkin;
 using FaceAccessUI;
+using FaceComp;
 using RalbeLix;
 using SOLLENEX;
 using WelsaTro;
@@ -162,6 +163,13 @@ namespace Tests
             Assert.Equal(2, grid.Rows.Count);
             Assert.Equal(person.personID, grid.Rows[0].Cells["personID"].Value);
             Assert.Equal(2, Directory.GetFiles(Program.saveDir + person.personID + "/appear").Length);
+        }
+
+        [Fact]
+        public void AppearRow_ShowsTheTimeOnA24HourClock()
+        {
+            var appear = new AppearObj { personID = "P1", timeAppear = new DateTime(2026, 1, 2, 14, 5, 9) };
+            Assert.Equal("02/01/2026 14:05:09", appear.ToArray()[3]);
         }
 
         [Fact]

@@ -101,12 +101,16 @@ namespace FaceAccessUI
             this.txt_id1.Text = this.m_fromPerson.personID;
             this.txt_name1.Text = this.m_fromPerson.fullName;
 
-            // An empty or null avatar path leaves the previous image in the box, since it is not
-            // cleared here.
+            // The previous image is cleared and released first, so a person without an avatar
+            // shows none. The avatar path is relative to Program.saveDir.
+            Image shown = this.pic_avatar1.Image;
+            this.pic_avatar1.Image = null;
+            shown?.Dispose();
             if (this.m_fromPerson.avatar != null && this.m_fromPerson.avatar != "")
             {
-                Bitmap img = WelsaTro.TGMTimage.LoadBitmapWithoutLock(this.m_fromPerson.avatar);
+                Bitmap img = WelsaTro.TGMTimage.LoadBitmapWithoutLock(Program.saveDir + this.m_fromPerson.avatar);
                 this.pic_avatar1.Image = WelsaTro.TGMTimage.ResizeBitmap(img, this.pic_avatar1.Width, this.pic_avatar1.Height);
+                img.Dispose();
             }            
 
             base.ShowDialog();
@@ -128,15 +132,25 @@ namespace FaceAccessUI
                 MsgBox.Show("Không tìm thấy người này trong hệ thống", MsgBox.MsgBoxType.CLOSE_ONLY);
                 return;
             }
+            if (this.m_toPerson.personID == this.m_fromPerson.personID)
+            {
+                this.btn_merge.Enabled = false;
+                MsgBox.Show("Không thể gộp một người vào chính người đó", MsgBox.MsgBoxType.CLOSE_ONLY);
+                return;
+            }
             
             // Replaces the typed keyword with the found person's ID so the box shows the actual
             // merge target.
             this.txt_search.Text = this.m_toPerson.personID;
             this.txt_name2.Text = this.m_toPerson.fullName;
+            Image shown = this.pic_avatar2.Image;
+            this.pic_avatar2.Image = null;
+            shown?.Dispose();
             if (this.m_toPerson.avatar != null && this.m_toPerson.avatar != "")
             {
-                Bitmap img = WelsaTro.TGMTimage.LoadBitmapWithoutLock(this.m_toPerson.avatar);
+                Bitmap img = WelsaTro.TGMTimage.LoadBitmapWithoutLock(Program.saveDir + this.m_toPerson.avatar);
                 this.pic_avatar2.Image = WelsaTro.TGMTimage.ResizeBitmap(img, this.pic_avatar2.Width, this.pic_avatar2.Height);
+                img.Dispose();
             }
 
             this.btn_merge.Enabled = true;
@@ -160,20 +174,24 @@ namespace FaceAccessUI
                 System.IO.Directory.CreateDirectory(toAvatarPath + "appear");
             }
 
-            foreach (string filePath in System.IO.Directory.GetFiles(fromAvatarPath, "*.*", System.IO.SearchOption.AllDirectories))
+            // A source person without a folder has no files to move.
+            foreach (string filePath in System.IO.Directory.Exists(fromAvatarPath) ? System.IO.Directory.GetFiles(fromAvatarPath, "*.*", System.IO.SearchOption.AllDirectories) : new string[0])
             {
-                // Rewrites every occurrence of the source ID anywhere in the full path, not only
-                // the folder name, so an ID that also appears in a parent directory or file name
-                // is replaced there too.
-                string destFile = filePath.Replace(this.m_fromPerson.personID, this.m_toPerson.personID);
-                // File.Move throws if the destination file already exists, which stops the merge
-                // part way with some files already moved.
+                // Only the source folder at the start of the path is swapped for the target's, so
+                // an ID that also appears in a parent directory or file name is left there.
+                string destFile = toAvatarPath + filePath.Substring(fromAvatarPath.Length);
+                // File.Move throws if the destination file already exists, so a same-named file in
+                // the target folder is deleted first and the moved file wins.
+                if (System.IO.File.Exists(destFile))
+                {
+                    System.IO.File.Delete(destFile);
+                }
                 System.IO.File.Move(filePath, destFile);
             }
 
             // Only top-level files are checked, so the source folder is deleted recursively even
             // if subfolders still hold files.
-            if (System.IO.Directory.GetFiles(fromAvatarPath).Length == 0)
+            if (System.IO.Directory.Exists(fromAvatarPath) && System.IO.Directory.GetFiles(fromAvatarPath).Length == 0)
             {
                 System.IO.Directory.Delete(fromAvatarPath, true);
             }
@@ -191,7 +209,7 @@ namespace FaceAccessUI
                     appear.personID = this.m_toPerson.personID;
                     // Uses the same string replacement as the file move so each record keeps
                     // pointing at where its image now sits.
-                    appear.imagePath = appear.imagePath.Replace(this.m_fromPerson.personID, this.m_toPerson.personID);
+                    appear.imagePath = appear.imagePath.StartsWith(fromAvatarPath) ? toAvatarPath + appear.imagePath.Substring(fromAvatarPath.Length) : appear.imagePath;
                     appear.Update();
                 }
             }
@@ -369,7 +387,7 @@ namespace FaceAccessUI
             this.btn_searchCCCD.Active2 = System.Drawing.Color.DeepSkyBlue;
             this.btn_searchCCCD.BackColor = System.Drawing.Color.Transparent;
             this.btn_searchCCCD.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.btn_searchCCCD.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btn_searchCCCD.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btn_searchCCCD.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Bold);
             this.btn_searchCCCD.ForeColor = System.Drawing.Color.White;
             this.btn_searchCCCD.Icon = global::FaceAccessUI.Properties.Resources.search32;

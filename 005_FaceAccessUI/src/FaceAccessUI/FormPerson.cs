@@ -89,6 +89,8 @@ namespace FaceAccessUI
             dataGridView1.Rows.Clear();
             _persons.Clear();
             _rows.Clear();
+            foreach (Bitmap thumb in _imageCaches.Values)
+                thumb.Dispose();
             _imageCaches.Clear();
             string sql = String.Format("select * from Person where isDeleted='0'");
             if (txt_search.Text != "")
@@ -312,9 +314,11 @@ namespace FaceAccessUI
             {
                 Person p = PersonMgr.FindPerson(rec.personID);
                 MessageBox.Show($"Người này đã có trong hệ thống với mã: {rec.personID} {p.fullName}", "Người này đã tồn tại", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                image.Dispose();
                 return;
             }
             ShowPopupPerson(null, image);
+            image.Dispose();
         }
         private void ShowPopupPerson(Person person, Bitmap image = null)
         {
@@ -355,7 +359,7 @@ namespace FaceAccessUI
 
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || e.RowIndex > _persons.Count)
+            if (e.RowIndex < 0 || e.RowIndex >= _persons.Count)
             {
                 return;
             }
@@ -379,6 +383,8 @@ namespace FaceAccessUI
                 // person and the cache has to be cleared.
                 _persons.Reverse();
                 _rows.Reverse();
+                foreach (Bitmap thumb in _imageCaches.Values)
+                    thumb.Dispose();
                 _imageCaches.Clear();
                 dataGridView1.Refresh();
             }

@@ -219,7 +219,7 @@ namespace FaceAccessUI
       this.btn_searchCCCD.Active2 = System.Drawing.Color.DeepSkyBlue;
       this.btn_searchCCCD.BackColor = System.Drawing.Color.Transparent;
       this.btn_searchCCCD.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-      this.btn_searchCCCD.DialogResult = System.Windows.Forms.DialogResult.OK;
+      this.btn_searchCCCD.DialogResult = System.Windows.Forms.DialogResult.None;
       this.btn_searchCCCD.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Bold);
       this.btn_searchCCCD.ForeColor = System.Drawing.Color.White;
       this.btn_searchCCCD.Icon = global::FaceAccessUI.Properties.Resources.search32;

@@ -53,10 +53,16 @@ namespace FaceAccessUI
       txt_id1.Text = m_fromPerson.personID;
       txt_name1.Text = m_fromPerson.fullName;
       string pathAvatar = Program.saveDir + m_fromPerson.personID + "/avatar.jpg";
+      // The earlier person's picture is cleared and released, so a person without an avatar
+      // shows none.
+      Image shown = pic_avatar1.Image;
+      pic_avatar1.Image = null;
+      shown?.Dispose();
       if (File.Exists(pathAvatar))
       {
         var bmpOrg = TGMTimage.LoadBitmapWithoutLock(pathAvatar);
         pic_avatar1.Image = TGMTimage.ResizeBitmap(bmpOrg, pic_avatar1.Width, pic_avatar1.Height);
+        bmpOrg.Dispose();
       }
 
       this.ShowDialog();
@@ -96,15 +102,25 @@ namespace FaceAccessUI
         MessageBox.Show("Không tìm thấy người này trong hệ thống");
         return;
       }
+      if (m_toPerson.personID == m_fromPerson.personID)
+      {
+        btn_merge.Enabled = false;
+        MessageBox.Show("Không thể gộp một người vào chính người đó");
+        return;
+      }
 
       txt_search.Text = m_toPerson.personID;
       txt_name2.Text = m_toPerson.fullName;
 
       string pathAvatar = Program.saveDir + m_toPerson.personID + "/avatar.jpg";
+      Image shown = pic_avatar2.Image;
+      pic_avatar2.Image = null;
+      shown?.Dispose();
       if (File.Exists(pathAvatar))
       {
         var bmpOrg = TGMTimage.LoadBitmapWithoutLock(pathAvatar);
         pic_avatar2.Image = TGMTimage.ResizeBitmap(bmpOrg, pic_avatar2.Width, pic_avatar2.Height);
+        bmpOrg.Dispose();
       }
 
       btn_merge.Enabled = true;
@@ -119,12 +135,13 @@ namespace FaceAccessUI
         Directory.CreateDirectory(pathTo + "appear");
       }
 
-      var ls = Directory.GetFiles(pathFrom, "*.*", SearchOption.AllDirectories);
+      // A source person without a folder has no files to move.
+      var ls = Directory.Exists(pathFrom) ? Directory.GetFiles(pathFrom, "*.*", SearchOption.AllDirectories) : new string[0];
       foreach (string filePath in ls)
       {
-        // Every occurrence of the source ID in the full path is replaced, not only the folder
-        // name, so an ID that also appears elsewhere in the path would be rewritten too.
-        string new_filePath = filePath.Replace(m_fromPerson.personID, m_toPerson.personID);
+        // Only the source folder at the start of the path is swapped for the target's, so an ID
+        // that also appears in a file name is left there.
+        string new_filePath = pathTo + filePath.Substring(pathFrom.Length);
         // File.Move throws if the target exists, so a same-named file in the target folder is
         // deleted first and the moved file wins.
         if (File.Exists(new_filePath))
@@ -136,7 +153,7 @@ namespace FaceAccessUI
 
       // Only top-level files are counted; subfolders emptied by the move still exist, and the
       // recursive delete removes them with the folder.
-      if (Directory.GetFiles(pathFrom).Length == 0)
+      if (Directory.Exists(pathFrom) && Directory.GetFiles(pathFrom).Length == 0)
       {
         Directory.Delete(pathFrom, true);
       }
@@ -152,7 +169,7 @@ namespace FaceAccessUI
           appear.personID = m_toPerson.personID;
           // Image paths are rewritten the same way as the moved files so each sighting still
           // points at its file after the move.
-          appear.imagePath = appear.imagePath.Replace(m_fromPerson.personID, m_toPerson.personID);
+          appear.imagePath = appear.imagePath.StartsWith(pathFrom) ? pathTo + appear.imagePath.Substring(pathFrom.Length) : appear.imagePath;
           appear.Update();
         }
       }

@@ -69,7 +69,7 @@ namespace FaceComp
             ret[0] = this.id.ToString();
             ret[1] = this.personID;
             ret[2] = this.fullName;
-            ret[3] = this.timeAppear.ToString("dd/MM/yyyy hh:mm:ss");
+            ret[3] = this.timeAppear.ToString("dd/MM/yyyy HH:mm:ss");
             ret[4] = this.percent.ToString();
             ret[5] = this.imagePath;
             ret[6] = this.elapsed.ToString();
