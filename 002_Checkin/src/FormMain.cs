@@ -182,6 +182,8 @@ namespace Checkin
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Faces still arriving from the engine are dropped once the window is closing.
+            this.m_formCLosed = true;
             if (Program.facehub != null)
             {
                 Program.facehub.StopAllCamera();
