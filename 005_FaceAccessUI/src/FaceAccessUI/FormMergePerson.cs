@@ -207,7 +207,7 @@ namespace FaceAccessUI
                 foreach (Appear appear in apps)
                 {
                     appear.personID = this.m_toPerson.personID;
-                    // Uses the same string replacement as the file move so each record keeps
+                    // Uses the same folder swap as the file move so each record keeps
                     // pointing at where its image now sits.
                     appear.imagePath = appear.imagePath.StartsWith(fromAvatarPath) ? toAvatarPath + appear.imagePath.Substring(fromAvatarPath.Length) : appear.imagePath;
                     appear.Update();
