@@ -26,7 +26,7 @@ namespace FaceAccessUI
         /// content of _persons must clear this cache.
         /// </summary>
         private Dictionary<int, Bitmap> _imageCaches = new Dictionary<int, Bitmap>();
-        private List<SessionRow> _rows = new List<SessionRow>();
+        private List<PersonRow> _rows = new List<PersonRow>();
 
         public FormPerson()
         {
@@ -146,7 +146,7 @@ namespace FaceAccessUI
                 _persons.Add(person);
                 // The positions in Values follow the grid column order. Slot 1 is an empty
                 // placeholder because the image column is filled by LoadThumb instead.
-                _rows.Add(new SessionRow
+                _rows.Add(new PersonRow
                 {
                     Values = new object[] { i + 1, "", person.personID, person.fullName, person.birthday.ToString("dd/MM/yyyy"), person.CCCD, person.phone, person.count, person.personGroup },
                     ImagePath = Program.saveDir + person.avatar

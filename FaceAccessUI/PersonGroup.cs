@@ -21,7 +21,7 @@ namespace FaceAccessUI
     /// <summary>
     /// The cells of one row of the customer grid, and the path of its thumbnail.
     /// </summary>
-    public class SessionRow
+    public class PersonRow
     {
         public object[] Values;
         public string ImagePath;

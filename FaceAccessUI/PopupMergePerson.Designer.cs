@@ -294,7 +294,7 @@ namespace FaceAccessUI
       this.MinimumSize = new System.Drawing.Size(940, 450);
       this.Name = "PopupMergePerson";
       this.Text = "Cập nhật thông tin";
-      this.Load += new System.EventHandler(this.FormMergePerson_Load);
+      this.Load += new System.EventHandler(this.PopupMergePerson_Load);
       this.colorGroupBox1.ResumeLayout(false);
       this.colorGroupBox1.PerformLayout();
       this.colorGroupBox2.ResumeLayout(false);

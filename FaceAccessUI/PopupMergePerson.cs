@@ -35,7 +35,7 @@ namespace FaceAccessUI
     Person m_fromPerson;
     Person m_toPerson;
 
-    private void FormMergePerson_Load(object sender, EventArgs e)
+    private void PopupMergePerson_Load(object sender, EventArgs e)
     {
     }
 
