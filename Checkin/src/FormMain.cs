@@ -22,7 +22,7 @@ namespace Checkin
         private Button currentButton;
         private Form activeForm;
         private static FormMain m_instance;
-        private bool m_formCLosed;
+        private bool m_formClosed;
         private FormPerson m_formPerson;
         private FormAppear m_formAppear;
         private FormOption m_option;
@@ -183,7 +183,7 @@ namespace Checkin
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Faces still arriving from the engine are dropped once the window is closing.
-            this.m_formCLosed = true;
+            this.m_formClosed = true;
             if (Program.facehub != null)
             {
                 Program.facehub.StopAllCamera();
@@ -473,7 +473,7 @@ namespace Checkin
         /// </summary>
         private void OnFaceAppear(string base64Image, string rectStr)
         {
-            if (!this.m_formCLosed)
+            if (!this.m_formClosed)
             {
                 base.Invoke(new Action(delegate ()
                 {
