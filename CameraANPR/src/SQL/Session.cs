@@ -169,17 +169,17 @@ namespace CameraANPR.SQL
             {
                 return false;
             }
-            DataTable dtShifts = dsLoadData.Tables[0];
-            if (dtShifts.Rows.Count == 0)
+            DataTable dtSessions = dsLoadData.Tables[0];
+            if (dtSessions.Rows.Count == 0)
             {
                 // An empty result also returns false, so callers cannot tell "no rows" from a
                 // failed query; Sessions is still reset to an empty list in both cases.
                 return false;
             }
-            foreach (DataRow row in dtShifts.Rows)
+            foreach (DataRow row in dtSessions.Rows)
             {
-                Session newShop = new Session(row);
-                Sessions.Add(newShop);
+                Session session = new Session(row);
+                Sessions.Add(session);
             }
             return Sessions.Count > 0;
         }
@@ -194,8 +194,8 @@ namespace CameraANPR.SQL
             {
                 return 0;
             }
-            DataTable dtShifts = dsLoadData.Tables[0];
-            return dtShifts.Rows.Count;
+            DataTable dtSessions = dsLoadData.Tables[0];
+            return dtSessions.Rows.Count;
         }
 
         public static Session QueryByCard(string cardID)
@@ -209,19 +209,19 @@ namespace CameraANPR.SQL
             {
                 return null;
             }
-            DataTable dtShifts = dsLoadData.Tables[0];
-            if (dtShifts.Rows.Count == 0)
+            DataTable dtSessions = dsLoadData.Tables[0];
+            if (dtSessions.Rows.Count == 0)
             {
                 return null;
             }
             // More than one match is treated as ambiguous. The user is told, and null is returned
             // instead of picking a row.
-            if (dtShifts.Rows.Count > 1)
+            if (dtSessions.Rows.Count > 1)
             {
                 UI.MsgBox.Show("Tìm thấy 2 lượt xe đang dùng thẻ " + cardID, UI.MsgBox.MsgBoxType.CLOSE_ONLY);
                 return null;
             }
-            DataRow dataRow = dtShifts.Rows[0];
+            DataRow dataRow = dtSessions.Rows[0];
             return new Session(dataRow);
         }
 
@@ -239,17 +239,17 @@ namespace CameraANPR.SQL
             {
                 return null;
             }
-            DataTable dtShifts = dsLoadData.Tables[0];
-            if (dtShifts.Rows.Count == 0)
+            DataTable dtSessions = dsLoadData.Tables[0];
+            if (dtSessions.Rows.Count == 0)
             {
                 return null;
             }
-            if (dtShifts.Rows.Count > 1)
+            if (dtSessions.Rows.Count > 1)
             {
                 UI.MsgBox.Show("Tìm thấy 2 lượt xe trong bãi có cùng biển số: " + plate, UI.MsgBox.MsgBoxType.CLOSE_ONLY);
                 return null;
             }
-            return new Session(dtShifts.Rows[0]);
+            return new Session(dtSessions.Rows[0]);
         }
         public static string ExportExcel( DateTime fromDate, DateTime toDate, string search = "", bool exportFullPath = true)
         {
