@@ -71,7 +71,7 @@ namespace Checkin
                 dlg.Dispose();
                 return;
             }
-            Image image = (Image)WelsaTro.TGMTimage.LoadBitmapWithoutLock(dlg.FileName);
+            Image image = WelsaTro.TGMTimage.LoadBitmapWithoutLock(dlg.FileName);
             dlg.Dispose();
             string base64Image = WelsaTro.TGMTimage.ImageToBase64(image);
             image.Dispose();
@@ -587,9 +587,8 @@ namespace Checkin
             // RunWorkerCompleted is raised on the UI thread, so the child form can be opened here
             // directly.
             this.StopProgressbar();
-            // Result would rethrow the worker's error: a FaceHub that failed to load is reported
-            // instead, and visits can still be added from image files.
-            object result = e.Error ?? e.Result;
+            // A FaceHub that failed to load is reported, and visits can still be added from image
+            // files.
             if (e.Error != null)
             {
                 this.PrintError(e.Error.Message);
