@@ -118,7 +118,7 @@ namespace FaceAccessUI
 
         private void btn_searchCCCD_Click(object sender, EventArgs e)
         {
-            string keyword = this.txt_search.Text.ToString().Trim();
+            string keyword = this.txt_search.Text.Trim();
             if (string.IsNullOrEmpty(keyword))
             {
                 MsgBox.Show("Vui lòng nhập thông tin để tìm kiếm", MsgBox.MsgBoxType.CLOSE_ONLY);

@@ -353,8 +353,7 @@ namespace FaceAccessUI
             {
                 return;
             }
-            int rowIndex = info.RowIndex;
-            _person = _persons[rowIndex];
+            _person = _persons[info.RowIndex];
         }
 
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -363,8 +362,7 @@ namespace FaceAccessUI
             {
                 return;
             }
-            int rowIndex = e.RowIndex;
-            _person = _persons[rowIndex];
+            _person = _persons[e.RowIndex];
             ShowPopupPerson(_person);
         }
 

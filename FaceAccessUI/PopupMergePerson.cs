@@ -88,7 +88,7 @@ namespace FaceAccessUI
 
     private void SearchPerson()
     {
-      string keyword = txt_search.Text.ToString().Trim();
+      string keyword = txt_search.Text.Trim();
       if(string.IsNullOrEmpty(keyword))
       {
         MessageBox.Show("Vui lòng nhập thông tin để tìm kiếm");

@@ -103,17 +103,15 @@ namespace FaceComp
 
         public void AddAppear(string imagePath, string personID, int percent, int elapsed)
         {
-            DateTime dateTime = DateTime.Now;
-            string sql = string.Format("INSERT INTO Appear(personID, timeAppear, percent, imagePath, elapsed) VALUES('{0}','{1}','{2}','{3}', '{4}')", EscapeSql(personID), dateTime.ToString("yyyy-MM-dd HH:mm:ss"), percent, EscapeSql(imagePath), elapsed);
+            string sql = string.Format("INSERT INTO Appear(personID, timeAppear, percent, imagePath, elapsed) VALUES('{0}','{1}','{2}','{3}', '{4}')", EscapeSql(personID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), percent, EscapeSql(imagePath), elapsed);
             if (TGMTsqlite.GetInstance().ExecuteNonQuery(sql) > 0)
             {
-                Person person = PersonMgr.GetPerson(personID);
+                PersonMgr.GetPerson(personID);
             }
         }
 
         public AppearObj GetLastAppear(string personID)
         {
-            DateTime dt = DateTime.Now;
             // Only rows with isDeleted '0' count, newest first.
             string sql = string.Format("select * from Appear where personID='{0}' and isDeleted='0' order by timeAppear desc", EscapeSql(personID));
             DataSet data = TGMTsqlite.GetInstance().LoadData(sql);
