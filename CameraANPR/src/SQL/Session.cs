@@ -178,8 +178,7 @@ namespace CameraANPR.SQL
             }
             foreach (DataRow row in dtSessions.Rows)
             {
-                Session session = new Session(row);
-                Sessions.Add(session);
+                Sessions.Add(new Session(row));
             }
             return Sessions.Count > 0;
         }
@@ -221,8 +220,7 @@ namespace CameraANPR.SQL
                 UI.MsgBox.Show("Tìm thấy 2 lượt xe đang dùng thẻ " + cardID, UI.MsgBox.MsgBoxType.CLOSE_ONLY);
                 return null;
             }
-            DataRow dataRow = dtSessions.Rows[0];
-            return new Session(dataRow);
+            return new Session(dtSessions.Rows[0]);
         }
 
         public static Session FindByPlate(string plate)
