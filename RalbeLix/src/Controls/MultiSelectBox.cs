@@ -111,10 +111,6 @@ namespace RalbeLix.Controls
             btn.Location = new Point(this.ClientSize.Width - btn.Width - Padding.Right, Padding.Top);
 
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-            Bitmap b = new Bitmap(Width, Height);
-            Graphics g = Graphics.FromImage(b);
-            g.Dispose();
-            b.Dispose();
 
             using (Pen p = new Pen(m_borderColor))
             {
